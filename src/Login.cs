@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Entity;
+using Repository;
+using System.Threading.Tasks;
+
+namespace ServiceLink
+{
+    /// <summary>
+    /// Thin async wrappers over Repository.Login that turn the repository's JSON text into entity
+    /// objects or pass integer results through.
+    /// </summary>
+    public static class Login
+    {
+        /// <summary>
+        /// login method
+        /// </summary>
+        /// <param name="loginRequest"></param>
+        /// <returns></returns>
+        public static async Task<SessionObject> LoginMethod(LoginRequestModel loginRequest)
+        {
+            SessionObject userObject = new SessionObject();
+            // The repository returns the session as JSON text, and JsonHelper maps it onto
+            // SessionObject. The instance created above is always replaced by this result.
+            string result = await Repository.Login.LoginMethod(loginRequest);
+            userObject = JsonHelper.ToClass<SessionObject>(result);
+            return userObject;
+        }
+
+
+        /// <summary>
+        /// Password change
+        /// </summary>
+        /// <param name="changePasswordRequest"></param>
+        /// <returns></returns>
+        public static async Task<int> ChangePassword(ChangePasswordModel changePasswordRequest)
+        {
+            // The integer comes straight from the repository and is not interpreted here. Callers
+            // must know what each value means.
+            int result = await Repository.Login.ChangePassword(changePasswordRequest);
+            return result;
+        }
+
+
+        /// <summary>
+        /// Password Recovery
+        /// </summary>
+        /// <param name="UserID"></param>
+        /// <param name="Password"></param>
+        /// <returns></returns>
+        public static async Task<int> RecoverPassword(int UserID, string Password)
+        {
+            // UserID and Password are forwarded as given; nothing is checked in this layer.
+            int result = await Repository.Login.RecoverPassword(UserID, Password);
+            return result;
+        }
+
+
+        /// <summary>
+        /// login method
+        /// </summary>
+        /// <param name="loginRequest"></param>
+        /// <returns></returns>
+        public static async Task<ClientObject> LoginClient(LoginRequestModel loginRequest, bool isGoogle, bool isFacebook, string AppID)
+        {
+            ClientObject userObject = new ClientObject();
+            // The JSON result is mapped onto ClientObject, not SessionObject, so client sessions
+            // carry a different shape from staff sessions.
+            string result = await Repository.Login.LoginClient(loginRequest, isGoogle, isFacebook, AppID);
+            userObject = JsonHelper.ToClass<ClientObject>(result);
+            return userObject;
+        }
+
+
+        /// <summary>
+        /// Email Exist Check
+        /// </summary>
+        /// <param name="EmailID"></param>
+        /// <returns></returns>
+        public static async Task<int> CheckEmailExist(string EmailID)
+        {
+            // The integer is passed through unchanged, so callers compare it against the
+            // repository's own values.
+            int result = await Repository.Login.CheckEmailExist(EmailID);
+            return result;
+        }
+
+        /// <summary>
+        /// method to get profile by email
+        /// </summary>
+        /// <param name="email"></param>
+        /// <returns></returns>
+        public static async Task<Profile> GetUserByEMail(string email)
+        {
+            Profile Profile = new Profile();
+            List<Profile> Profiles = new List<Profile>();
+            // JObject.Parse requires the repository text to be a JSON object. An array, malformed
+            // text or null input throws here instead of returning the empty Profile.
+            JObject result = JObject.Parse(await Repository.Login.GetUserByEmail(email));
+            if (result != null)
+            {
+                // The "Profile" token must exist and hold an array. If it is missing, SelectToken
+                // returns null and ToString throws.
+                Profiles = JsonHelper.ToClass<List<Profile>>(result.SelectToken("Profile").ToString());
+                // Only the first profile is returned when several share the e-mail. An empty array
+                // throws ArgumentOutOfRangeException.
+                Profile = Profiles[0];
+            }
+            return Profile;
+        }
+    }
+}
