@@ -1,0 +1,7 @@
+namespace Entity
+{
+    /// <summary>The signed-in buyer or seller.</summary>
+    public class ClientObject : Profile
+    {
+    }
+}
