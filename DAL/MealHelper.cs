@@ -1,0 +1,111 @@
+#region NameSpaces
+
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Entity;
+
+#endregion NameSpaces
+
+namespace DAL.Helper
+{
+    /// <summary>Sellers' meals and their galleries, and the meals on the front end.</summary>
+    public class MealHelper
+    {
+        private const string Filter = @" FROM meals m JOIN profiles p ON p.profileID = m.sellerID WHERE m.isActive
+            AND (@CountryID = 0 OR p.countryID = @CountryID) AND (@CategoryID = 0 OR m.categoryID = @CategoryID)
+            AND (@term::text IS NULL OR m.title ILIKE '%' || @term || '%' OR m.description ILIKE '%' || @term || '%')
+            AND (@time::numeric IS NULL OR m.deliveryTime <= @time) AND (@start::numeric IS NULL OR m.price >= @start)
+            AND (@end::numeric IS NULL OR m.price <= @end)";
+
+        private static object Args(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID,
+            int PageIndex = 0, int PageSize = 0)
+        {
+            return new { CountryID, term, time = Number(DeliveryTime), start = Number(StartPrice), end = Number(EndPrice), CategoryID, PageIndex, PageSize };
+        }
+
+        private static decimal? Number(string text)
+        {
+            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
+        }
+
+        /// <summary>The meals of the seller whose id MealID is, newest first.</summary>
+        public List<Meal> ListMealBySellerID(int MealID, string con)
+        {
+            return SqlHelper.Query<Meal>(con, "SELECT * FROM meals WHERE sellerID = @MealID ORDER BY dateCreated DESC, mealID DESC", new { MealID });
+        }
+
+        /// <summary>Inserts the meal and returns its new id.</summary>
+        public int? InsertMeal(Meal Meal, string connectionString)
+        {
+            return (int?)SqlHelper.Scalar(connectionString, @"INSERT INTO meals (sellerID, categoryID, subCategoryID, foodCategoryID, title,
+                description, price, deliveryTime, image, isActive, isFeatured, isSpeciality) VALUES (@sellerID, @categoryID, @subCategoryID,
+                @foodCategoryID, @title, @description, @price, @deliveryTime, @image, @isActive, @isFeatured, @isSpeciality) RETURNING mealID", Meal);
+        }
+
+        /// <summary>Updates the meal with the given mealID; its seller stays.</summary>
+        public void UpdateMeal(Meal Meal, string connectionString)
+        {
+            SqlHelper.Execute(connectionString, @"UPDATE meals SET categoryID = @categoryID, subCategoryID = @subCategoryID,
+                foodCategoryID = @foodCategoryID, title = @title, description = @description, price = @price, deliveryTime = @deliveryTime,
+                image = @image, isActive = @isActive, isFeatured = @isFeatured, isSpeciality = @isSpeciality WHERE mealID = @mealID", Meal);
+        }
+
+        public bool DeleteMeal(int MealID, string con)
+        {
+            return SqlHelper.Execute(con, "DELETE FROM meals WHERE mealID = @MealID", new { MealID }) > 0;
+        }
+
+        public Meal GetMealByID(int MealID, string con)
+        {
+            return SqlHelper.Single<Meal>(con, "SELECT * FROM meals WHERE mealID = @MealID", new { MealID });
+        }
+
+        public List<Gallery> GetGalleryByMealID(int MealID, string con)
+        {
+            return SqlHelper.Query<Gallery>(con, "SELECT * FROM galleries WHERE mealID = @MealID ORDER BY galleryID", new { MealID });
+        }
+
+        /// <summary>Adds an image to the gallery of the meal Gallery.mealID.</summary>
+        public void InsertGallery(Gallery Gallery, string connectionString)
+        {
+            SqlHelper.Execute(connectionString, "INSERT INTO galleries (mealID, image) VALUES (@mealID, @image)", Gallery);
+        }
+
+        public bool DeleteMealGalleryItem(int GalleryID, string con)
+        {
+            return SqlHelper.Execute(con, "DELETE FROM galleries WHERE galleryID = @GalleryID", new { GalleryID }) > 0;
+        }
+
+        /// <summary>Up to 8 active meals of the country matching term, the most ordered first.</summary>
+        public List<Meal> GetPopularFoods(int CountryID, string term, string con)
+        {
+            return SqlHelper.Query<Meal>(con, "SELECT m.*" + Filter +
+                " ORDER BY (SELECT count(*) FROM order_items i WHERE i.mealID = m.mealID) DESC, m.mealID DESC LIMIT 8",
+                Args(CountryID, term, null, null, null, 0));
+        }
+
+        /// <summary>
+        /// Active meals of sellers in the country, filtered by term (title, description), delivery time (at most, minutes),
+        /// price range and category, newest first; empty strings and 0 ids do not filter. PageIndex from 1, PageSize 0: all.
+        /// </summary>
+        public List<Meal> GetAllFoods(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID)
+        {
+            return SqlHelper.Query<Meal>(con, "SELECT m.*" + Filter + @" ORDER BY m.dateCreated DESC, m.mealID DESC
+                LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize",
+                Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
+        }
+
+        /// <summary>The number of meals GetAllFoods finds with the same filters.</summary>
+        public int GetAllFoodsCount(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID, string con)
+        {
+            return (int)SqlHelper.Scalar(con, "SELECT count(*)::int" + Filter, Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID));
+        }
+
+        /// <summary>The highest meal price, 0 when there are no meals.</summary>
+        public double GetMealMaxPrice(string con)
+        {
+            return Convert.ToDouble(SqlHelper.Scalar(con, "SELECT COALESCE(max(price), 0) FROM meals"));
+        }
+    }
+}
