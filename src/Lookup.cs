@@ -196,14 +196,14 @@ namespace ServiceLink
         /// Method to get all sub categories
         /// </summary>
         /// <returns></returns>
-        public static async Task<List<SubCategory>> GetAllSubCategories()
+        public static async Task<List<Entity.SubCategory>> GetAllSubCategories()
         {
-            List<SubCategory> ListItems = new List<SubCategory>();
+            List<Entity.SubCategory> ListItems = new List<Entity.SubCategory>();
             // Returns every sub-category. Filtering by category is left to the caller.
             JObject result = JObject.Parse(await Repository.Lookup.GetAllSubCategories());
             if (result.Count > 0)
             {
-                ListItems = JsonHelper.ToClass<List<SubCategory>>(result.SelectToken("rootNode").ToString());
+                ListItems = JsonHelper.ToClass<List<Entity.SubCategory>>(result.SelectToken("rootNode").ToString());
             }
             return ListItems;
         }
@@ -213,14 +213,14 @@ namespace ServiceLink
         /// Method to get all sellers
         /// </summary>
         /// <returns></returns>
-        public static async Task<List<Seller>> GetAllSellers()
+        public static async Task<List<Entity.Seller>> GetAllSellers()
         {
-            List<Seller> ListItems = new List<Seller>();
+            List<Entity.Seller> ListItems = new List<Entity.Seller>();
             // Same "rootNode" contract; items map onto Seller.
             JObject result = JObject.Parse(await Repository.Lookup.GetAllSellers());
             if (result.Count > 0)
             {
-                ListItems = JsonHelper.ToClass<List<Seller>>(result.SelectToken("rootNode").ToString());
+                ListItems = JsonHelper.ToClass<List<Entity.Seller>>(result.SelectToken("rootNode").ToString());
             }
             return ListItems;
         }

@@ -248,7 +248,7 @@ namespace ServiceLink
         {
             Entity.SellerMeals sellerProfile = new Entity.SellerMeals();
             List<SellerMeals> ListProfile = new List<SellerMeals>();
-            List<Meal> ListMeals = new List<Meal>();
+            List<Entity.Meal> ListMeals = new List<Entity.Meal>();
             List<Deal> ListDeals = new List<Deal>();
             List<MealItemTypes> ListTypes = new List<MealItemTypes>();
 
@@ -265,7 +265,7 @@ namespace ServiceLink
                 // seller row already held.
                 if (joResponse.SelectToken("meal") != null)
                 {
-                    ListMeals = JsonHelper.ToClass<List<Meal>>(joResponse.SelectToken("meal").ToString(), null);
+                    ListMeals = JsonHelper.ToClass<List<Entity.Meal>>(joResponse.SelectToken("meal").ToString(), null);
                     if (ListMeals.Count() > 0)
                         sellerProfile.meals = ListMeals;
                 }

@@ -33,7 +33,7 @@ namespace ServiceLink.Facade
         /// <param name="StartIndex"></param>
         /// <param name="PageSize"></param>
         /// <returns></returns>
-        public List<Notification> Notifications(int ProfileID, string connectionString, int StartIndex, int PageSize)
+        public List<Entity.Notification> Notifications(int ProfileID, string connectionString, int StartIndex, int PageSize)
         {
             // StartIndex and PageSize go to the helper as given. Pair them with NotificationsCount
             // for the same ProfileID to get the total.
@@ -58,7 +58,7 @@ namespace ServiceLink.Facade
         /// <param name="ProfileID"></param>
         /// <param name="connectionString"></param>
         /// <returns></returns>
-        public List<Notification> GetTopNotifications(int ProfileID, string connectionString)
+        public List<Entity.Notification> GetTopNotifications(int ProfileID, string connectionString)
         {
             // There are no paging arguments; the size of the result is decided by the helper.
             return NotificationHelper.GetTopNotifications(ProfileID, connectionString);
@@ -70,7 +70,7 @@ namespace ServiceLink.Facade
         /// <param name="NoticeID"></param> 
         /// <param name="con"></param> 
         /// <returns></returns>  
-        public Notification GetNotificationByID(int NoticeID, string con)
+        public Entity.Notification GetNotificationByID(int NoticeID, string con)
         {
             return NotificationHelper.GetNotificationByID(NoticeID, con);
         }
@@ -81,7 +81,7 @@ namespace ServiceLink.Facade
         /// <param name="Notification">Notification model</param>
         /// <param name="connectionString"></param>
         /// <returns></returns>
-        public int? InsertNotification(Notification Notification, string connectionString)
+        public int? InsertNotification(Entity.Notification Notification, string connectionString)
         {
             // The new notification ID is nullable, so check it for null before use.
             return NotificationHelper.InsertNotification(Notification, connectionString);

@@ -27,7 +27,7 @@ namespace ServiceLink.Facade
         /// </summary>
         /// <param name="Seller">SellerModel</param>
         /// <param name="connectionString">Database Connection</param>
-        public void InsertSeller(Seller Seller, string connectionString)
+        public void InsertSeller(Entity.Seller Seller, string connectionString)
         {
              sellerHelper.InsertSeller(Seller, connectionString);
         }
@@ -37,7 +37,7 @@ namespace ServiceLink.Facade
         /// </summary>
         /// <param name="Seller">SellerModel</param>
         /// <param name="connectionString">Database Connection</param>
-        public void UpdateSeller(Seller Seller, string connectionString)
+        public void UpdateSeller(Entity.Seller Seller, string connectionString)
         {
              sellerHelper.UpdateSeller(Seller, connectionString);
         }

@@ -2,7 +2,6 @@
 
 using DAL.Helper;
 using Entity;
-using System.Data.SqlClient;
 
 #endregion NameSpaces
 
