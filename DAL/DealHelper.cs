@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Entity;
 
 #endregion NameSpaces
@@ -12,21 +11,28 @@ namespace DAL.Helper
     /// <summary>Sellers' deals, their items and galleries, and the deal of the day.</summary>
     public class DealHelper
     {
-        private const string Filter = @" FROM deals d JOIN profiles p ON p.profileID = d.sellerID WHERE d.isActive
-            AND (@CountryID = 0 OR p.countryID = @CountryID) AND (@CategoryID = 0 OR d.categoryID = @CategoryID)
-            AND (@term::text IS NULL OR d.title ILIKE '%' || @term || '%' OR d.description ILIKE '%' || @term || '%')
-            AND (@time::numeric IS NULL OR d.deliveryTime <= @time) AND (@start::numeric IS NULL OR d.price >= @start)
-            AND (@end::numeric IS NULL OR d.price <= @end)";
-
-        private static object Args(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID,
-            int PageIndex = 0, int PageSize = 0)
+        /// <summary>
+        /// FROM and WHERE of the front-end lists of active deals or meals (table, alias t): sellers in the country,
+        /// term (title, description), delivery time (at most, minutes), price range and category; empty strings and 0 ids do not filter.
+        /// </summary>
+        internal static string FrontEndFilter(string table)
         {
-            return new { CountryID, term, time = Number(DeliveryTime), start = Number(StartPrice), end = Number(EndPrice), CategoryID, PageIndex, PageSize };
+            return $@" FROM {table} t JOIN profiles p ON p.profileID = t.sellerID WHERE t.isActive
+            AND (@CountryID = 0 OR p.countryID = @CountryID) AND (@CategoryID = 0 OR t.categoryID = @CategoryID)
+            AND (@term::text IS NULL OR t.title ILIKE '%' || @term || '%' OR t.description ILIKE '%' || @term || '%')
+            AND (@time::numeric IS NULL OR t.deliveryTime <= @time) AND (@start::numeric IS NULL OR t.price >= @start)
+            AND (@end::numeric IS NULL OR t.price <= @end)";
         }
 
-        private static decimal? Number(string text)
+        /// <summary>The parameters of FrontEndFilter and of the paging that follows it.</summary>
+        internal static object FrontEndArgs(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID,
+            int PageIndex = 0, int PageSize = 0)
         {
-            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
+            return new
+            {
+                CountryID, term, time = SqlHelper.Number(DeliveryTime), start = SqlHelper.Number(StartPrice), end = SqlHelper.Number(EndPrice),
+                CategoryID, PageIndex, PageSize
+            };
         }
 
         /// <summary>
@@ -35,15 +41,15 @@ namespace DAL.Helper
         /// </summary>
         public List<Deal> GetAllDeals(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID)
         {
-            return SqlHelper.Query<Deal>(con, "SELECT d.*" + Filter + @" ORDER BY d.dateCreated DESC, d.dealID DESC
+            return SqlHelper.Query<Deal>(con, "SELECT t.*" + FrontEndFilter("deals") + @" ORDER BY t.dateCreated DESC, t.dealID DESC
                 LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize",
-                Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
+                FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
         }
 
         /// <summary>The number of deals GetAllDeals finds with the same filters.</summary>
         public int GetAllDealsCount(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID, string con)
         {
-            return (int)SqlHelper.Scalar(con, "SELECT count(*)::int" + Filter, Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID));
+            return (int)SqlHelper.Scalar(con, "SELECT count(*)::int" + FrontEndFilter("deals"), FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID));
         }
 
         public List<Deal> ListDealBySellerID(int SellerID, string con)

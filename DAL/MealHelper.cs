@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Entity;
 
 #endregion NameSpaces
@@ -12,23 +11,6 @@ namespace DAL.Helper
     /// <summary>Sellers' meals and their galleries, and the meals on the front end.</summary>
     public class MealHelper
     {
-        private const string Filter = @" FROM meals m JOIN profiles p ON p.profileID = m.sellerID WHERE m.isActive
-            AND (@CountryID = 0 OR p.countryID = @CountryID) AND (@CategoryID = 0 OR m.categoryID = @CategoryID)
-            AND (@term::text IS NULL OR m.title ILIKE '%' || @term || '%' OR m.description ILIKE '%' || @term || '%')
-            AND (@time::numeric IS NULL OR m.deliveryTime <= @time) AND (@start::numeric IS NULL OR m.price >= @start)
-            AND (@end::numeric IS NULL OR m.price <= @end)";
-
-        private static object Args(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID,
-            int PageIndex = 0, int PageSize = 0)
-        {
-            return new { CountryID, term, time = Number(DeliveryTime), start = Number(StartPrice), end = Number(EndPrice), CategoryID, PageIndex, PageSize };
-        }
-
-        private static decimal? Number(string text)
-        {
-            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
-        }
-
         /// <summary>The meals of the seller whose id MealID is, newest first.</summary>
         public List<Meal> ListMealBySellerID(int MealID, string con)
         {
@@ -80,9 +62,9 @@ namespace DAL.Helper
         /// <summary>Up to 8 active meals of the country matching term, the most ordered first.</summary>
         public List<Meal> GetPopularFoods(int CountryID, string term, string con)
         {
-            return SqlHelper.Query<Meal>(con, "SELECT m.*" + Filter +
-                " ORDER BY (SELECT count(*) FROM order_items i WHERE i.mealID = m.mealID) DESC, m.mealID DESC LIMIT 8",
-                Args(CountryID, term, null, null, null, 0));
+            return SqlHelper.Query<Meal>(con, "SELECT t.*" + DealHelper.FrontEndFilter("meals") +
+                " ORDER BY (SELECT count(*) FROM order_items i WHERE i.mealID = t.mealID) DESC, t.mealID DESC LIMIT 8",
+                DealHelper.FrontEndArgs(CountryID, term, null, null, null, 0));
         }
 
         /// <summary>
@@ -91,15 +73,15 @@ namespace DAL.Helper
         /// </summary>
         public List<Meal> GetAllFoods(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID)
         {
-            return SqlHelper.Query<Meal>(con, "SELECT m.*" + Filter + @" ORDER BY m.dateCreated DESC, m.mealID DESC
+            return SqlHelper.Query<Meal>(con, "SELECT t.*" + DealHelper.FrontEndFilter("meals") + @" ORDER BY t.dateCreated DESC, t.mealID DESC
                 LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize",
-                Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
+                DealHelper.FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
         }
 
         /// <summary>The number of meals GetAllFoods finds with the same filters.</summary>
         public int GetAllFoodsCount(int CountryID, string term, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID, string con)
         {
-            return (int)SqlHelper.Scalar(con, "SELECT count(*)::int" + Filter, Args(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID));
+            return (int)SqlHelper.Scalar(con, "SELECT count(*)::int" + DealHelper.FrontEndFilter("meals"), DealHelper.FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID));
         }
 
         /// <summary>The highest meal price, 0 when there are no meals.</summary>

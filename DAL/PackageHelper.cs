@@ -1,7 +1,6 @@
 #region NameSpaces
 
 using System.Collections.Generic;
-using System.Globalization;
 using Entity;
 
 #endregion NameSpaces
@@ -15,18 +14,13 @@ namespace DAL.Helper
             OR description ILIKE '%' || @term || '%') AND (@start::numeric IS NULL OR price >= @start) AND (@end::numeric IS NULL
             OR price <= @end) AND (@PackageType = 0 OR packageType = @PackageType) AND (@ProfileID = 0 OR sellerID = @ProfileID)";
 
-        private static decimal? Price(string price)
-        {
-            return decimal.TryParse(price, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
-        }
-
         private static object Args(string term, string StartPrice, string EndPrice, int PackageType, int StartIndex, int PageSize, int ProfileID)
         {
             return new
             {
                 term = string.IsNullOrEmpty(term) ? null : term,
-                start = Price(StartPrice),
-                end = Price(EndPrice),
+                start = SqlHelper.Number(StartPrice),
+                end = SqlHelper.Number(EndPrice),
                 PackageType, StartIndex, PageSize, ProfileID
             };
         }

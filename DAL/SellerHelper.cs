@@ -1,7 +1,6 @@
 #region NameSpaces
 
 using System.Collections.Generic;
-using System.Globalization;
 using Entity;
 
 #endregion NameSpaces
@@ -13,12 +12,11 @@ namespace DAL.Helper
     {
         private const string Filter = @" FROM sellers s JOIN profiles p ON p.profileID = s.sellerID WHERE p.isActive AND NOT p.isDeleted
             AND (@CountryID = 0 OR p.countryID = @CountryID) AND (@CategoryID = 0 OR s.categoryID = @CategoryID)
-            AND (@term::text IS NULL OR s.businessName ILIKE '%' || @term || '%') AND (@time::int IS NULL OR s.deliveryTime <= @time)";
+            AND (@term::text IS NULL OR s.businessName ILIKE '%' || @term || '%') AND (@time::numeric IS NULL OR s.deliveryTime <= @time)";
 
         private static object Args(int CountryID, string term, string DeliveryTime, int CategoryID, int PageIndex = 0, int PageSize = 0)
         {
-            int? time = int.TryParse(DeliveryTime, NumberStyles.Integer, CultureInfo.InvariantCulture, out int value) ? value : null;
-            return new { CountryID, term, time, CategoryID, PageIndex, PageSize };
+            return new { CountryID, term, time = SqlHelper.Number(DeliveryTime), CategoryID, PageIndex, PageSize };
         }
 
         /// <summary>Inserts the sellers row of the profile Seller.sellerID (Seller.profileID when sellerID is 0).</summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Threading.Tasks;
 using Npgsql;
@@ -21,6 +22,12 @@ namespace DAL.Helper
         /// <summary>The connection string from SERVICELINK_DB, or the local default.</summary>
         public static string DefaultConnection =>
             Environment.GetEnvironmentVariable("SERVICELINK_DB") ?? "Host=localhost;Database=servicelink;Username=postgres;Password=postgres";
+
+        /// <summary>A price or time given as text (invariant culture); null when it is empty or unreadable.</summary>
+        public static decimal? Number(string text)
+        {
+            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
+        }
 
         private static NpgsqlCommand Command(NpgsqlConnection connection, string sql, object args)
         {

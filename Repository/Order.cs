@@ -2,8 +2,8 @@
 
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -28,11 +28,6 @@ VALUES (@profileID, @addressTypeID, @address, @street, @area, @cityID, @countryI
             return Data.Read(Orders + where + @" o.statusID <> 1 AND @buyerID IN (0, o.buyerID) AND @sellerID IN (0, o.sellerID) AND @statusID IN (0, o.statusID)
 AND o.orderDate::date BETWEEN COALESCE(@fromDate::date, '-infinity') AND COALESCE(@toDate::date, 'infinity') AND concat(o.orderNumber) ILIKE concat('%', @searchText::text, '%')
 ORDER BY o.orderDate DESC, o.orderID DESC LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize", objSearch, "rootNode");
-        }
-
-        private static decimal? Price(string price)
-        {
-            return decimal.TryParse(price, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : null;
         }
 
         public static async Task<string> GetAllOrders(OrderSearchModel objSearch)
@@ -112,7 +107,7 @@ SELECT a.* FROM order_item_add_ons a JOIN order_items i USING (orderItemID) JOIN
         public static async Task<string> changeItemQuantity(int id, string price, string totalPrice, int quantity)
         {
             return await Data.Write(@"UPDATE order_items SET quantity = @quantity, price = COALESCE(@price, price), totalPrice = COALESCE(@totalPrice, totalPrice)
-WHERE orderItemID = @id RETURNING orderItemID", new { id, price = Price(price), totalPrice = Price(totalPrice), quantity });
+WHERE orderItemID = @id RETURNING orderItemID", new { id, price = SqlHelper.Number(price), totalPrice = SqlHelper.Number(totalPrice), quantity });
         }
 
         /// <summary>Deletes the order item whose id is orderID when its order belongs to the buyer profileID.</summary>
@@ -142,7 +137,7 @@ INSERT INTO order_status_history (orderID, statusID, dateCreated) SELECT orderID
             foreach (OrderDeliveryAddress item in ord ?? new List<OrderDeliveryAddress>())
             {
                 string written = await Data.Write(@"UPDATE orders SET deliveryAddress = @address, comment = @comment, deliveryPrice = @price
-WHERE orderID = @orderID RETURNING orderID", new { item.orderID, address, comment, price = Price(price) });
+WHERE orderID = @orderID RETURNING orderID", new { item.orderID, address, comment, price = SqlHelper.Number(price) });
                 id = written == "0" ? id : written;
             }
             return id;
