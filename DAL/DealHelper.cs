@@ -41,8 +41,7 @@ namespace DAL.Helper
         /// </summary>
         public List<Deal> GetAllDeals(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID)
         {
-            return SqlHelper.Query<Deal>(con, "SELECT t.*" + FrontEndFilter("deals") + @" ORDER BY t.dateCreated DESC, t.dealID DESC
-                LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize",
+            return SqlHelper.Query<Deal>(con, "SELECT t.*" + FrontEndFilter("deals") + @" ORDER BY t.dateCreated DESC, t.dealID DESC" + SqlHelper.Page,
                 FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
         }
 

@@ -73,8 +73,7 @@ namespace DAL.Helper
         /// </summary>
         public List<Meal> GetAllFoods(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, string StartPrice, string EndPrice, int CategoryID)
         {
-            return SqlHelper.Query<Meal>(con, "SELECT t.*" + DealHelper.FrontEndFilter("meals") + @" ORDER BY t.dateCreated DESC, t.mealID DESC
-                LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize",
+            return SqlHelper.Query<Meal>(con, "SELECT t.*" + DealHelper.FrontEndFilter("meals") + @" ORDER BY t.dateCreated DESC, t.mealID DESC" + SqlHelper.Page,
                 DealHelper.FrontEndArgs(CountryID, term, DeliveryTime, StartPrice, EndPrice, CategoryID, PageIndex, PageSize));
         }
 

@@ -16,7 +16,7 @@ namespace DAL.Helper
         public List<Notification> Notifications(int ProfileID, string connectionString, int StartIndex, int PageSize)
         {
             return SqlHelper.Query<Notification>(connectionString, "SELECT *" + Received +
-                " ORDER BY noticeDate DESC NULLS LAST, notificationID DESC LIMIT NULLIF(@PageSize, 0) OFFSET @StartIndex",
+                " ORDER BY noticeDate DESC NULLS LAST, notificationID DESC" + SqlHelper.Rows,
                 new { ProfileID, StartIndex, PageSize });
         }
 

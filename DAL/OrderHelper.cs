@@ -30,7 +30,7 @@ namespace DAL.Helper
         /// <summary>The seller's orders but baskets, newest first; CountryID is the buyer's.</summary>
         public List<Order> SellerOrders(int SellerID, int CountryID, string con, int StartIndex, int PageSize, int DateFilter)
         {
-            return SqlHelper.Query<Order>(con, Select + SellerWhere + " ORDER BY o.orderDate DESC, o.orderID DESC LIMIT NULLIF(@PageSize, 0) OFFSET @StartIndex",
+            return SqlHelper.Query<Order>(con, Select + SellerWhere + " ORDER BY o.orderDate DESC, o.orderID DESC" + SqlHelper.Rows,
                 new { SellerID, CountryID, StartIndex, PageSize, DateFilter });
         }
 

@@ -28,7 +28,7 @@ namespace DAL.Helper
         /// <summary>Active packages by term, price, PackageType and seller ProfileID (0 = all), newest first.</summary>
         public List<Package> PackageList(string term, string StartPrice, string EndPrice, int PackageType, int StartIndex, int PageSize, string con, int ProfileID)
         {
-            return SqlHelper.Query<Package>(con, "SELECT *" + Filters + " ORDER BY packageID DESC LIMIT NULLIF(@PageSize, 0) OFFSET @StartIndex",
+            return SqlHelper.Query<Package>(con, "SELECT *" + Filters + " ORDER BY packageID DESC" + SqlHelper.Rows,
                 Args(term, StartPrice, EndPrice, PackageType, StartIndex, PageSize, ProfileID));
         }
 
@@ -41,7 +41,7 @@ namespace DAL.Helper
         /// <summary>The seller's packages, newest first (PageSize 0 = all).</summary>
         public List<Package> Packages(int SellerID, string con, int StartIndex, int PageSize)
         {
-            return SqlHelper.Query<Package>(con, "SELECT * FROM packages WHERE sellerID = @SellerID ORDER BY packageID DESC LIMIT NULLIF(@PageSize, 0) OFFSET @StartIndex",
+            return SqlHelper.Query<Package>(con, "SELECT * FROM packages WHERE sellerID = @SellerID ORDER BY packageID DESC" + SqlHelper.Rows,
                 new { SellerID, StartIndex, PageSize });
         }
 

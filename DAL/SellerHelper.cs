@@ -62,8 +62,7 @@ namespace DAL.Helper
         /// </summary>
         public List<Seller> GetAllSellers(int CountryID, string term, string con, int PageIndex, int PageSize, string DeliveryTime, int CategoryID)
         {
-            return SqlHelper.Query<Seller>(con, "SELECT p.*, s.*" + Filter + @" ORDER BY s.dateCreated DESC, s.sellerID DESC
-                LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize", Args(CountryID, term, DeliveryTime, CategoryID, PageIndex, PageSize));
+            return SqlHelper.Query<Seller>(con, "SELECT p.*, s.*" + Filter + @" ORDER BY s.dateCreated DESC, s.sellerID DESC" + SqlHelper.Page, Args(CountryID, term, DeliveryTime, CategoryID, PageIndex, PageSize));
         }
 
         /// <summary>The number of sellers GetAllSellers finds with the same filters.</summary>

@@ -23,6 +23,12 @@ namespace DAL.Helper
         public static string DefaultConnection =>
             Environment.GetEnvironmentVariable("SERVICELINK_DB") ?? "Host=localhost;Database=servicelink;Username=postgres;Password=postgres";
 
+        /// <summary>Paging by page: PageIndex counts from 1 (0 is taken as 1), PageSize 0 means all rows.</summary>
+        public const string Page = " LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize";
+
+        /// <summary>Paging by row: StartIndex is the 0-based offset, PageSize 0 means all rows.</summary>
+        public const string Rows = " LIMIT NULLIF(@PageSize, 0) OFFSET @StartIndex";
+
         /// <summary>A price or time given as text (invariant culture); null when it is empty or unreadable.</summary>
         public static decimal? Number(string text)
         {

@@ -9,62 +9,65 @@ namespace Repository
     /// <summary>The lookup lists, each as table "rootNode" ordered by id.</summary>
     public static class Lookup
     {
-        /// <summary>Paging of the lists: PageIndex from 1 (0 is taken as 1), PageSize 0 for all rows.</summary>
-        internal const string Page = " LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize";
+        /// <summary>Every row of the lookup table, ordered by its key.</summary>
+        private static Task<string> Table(string table, string key)
+        {
+            return Data.Read("SELECT * FROM " + table + " ORDER BY " + key, null, "rootNode");
+        }
 
         public static async Task<string> GetAddressTypes()
         {
-            return await Data.Read("SELECT * FROM address_types ORDER BY addressTypeID", null, "rootNode");
+            return await Table("address_types", "addressTypeID");
         }
 
         public static async Task<string> GetCities()
         {
-            return await Data.Read("SELECT * FROM cities ORDER BY cityID", null, "rootNode");
+            return await Table("cities", "cityID");
         }
 
         public static async Task<string> GetCountries()
         {
-            return await Data.Read("SELECT * FROM countries ORDER BY countryID", null, "rootNode");
+            return await Table("countries", "countryID");
         }
 
         public static async Task<string> GetGenders()
         {
-            return await Data.Read("SELECT * FROM genders ORDER BY genderID", null, "rootNode");
+            return await Table("genders", "genderID");
         }
 
         public static async Task<string> GetMaritalStatus()
         {
-            return await Data.Read("SELECT * FROM marital_statuses ORDER BY maritalStatusID", null, "rootNode");
+            return await Table("marital_statuses", "maritalStatusID");
         }
 
         public static async Task<string> GetProfileTitles()
         {
-            return await Data.Read("SELECT * FROM titles ORDER BY titleID", null, "rootNode");
+            return await Table("titles", "titleID");
         }
 
         public static async Task<string> GetRegistrationStatus()
         {
-            return await Data.Read("SELECT * FROM registration_statuses ORDER BY registrationStatusID", null, "rootNode");
+            return await Table("registration_statuses", "registrationStatusID");
         }
 
         public static async Task<string> GetUserRoles()
         {
-            return await Data.Read("SELECT * FROM user_roles ORDER BY roleID", null, "rootNode");
+            return await Table("user_roles", "roleID");
         }
 
         public static async Task<string> GetUserFilter()
         {
-            return await Data.Read("SELECT * FROM user_filters ORDER BY userFilterID", null, "rootNode");
+            return await Table("user_filters", "userFilterID");
         }
 
         public static async Task<string> GetAllCategories()
         {
-            return await Data.Read("SELECT * FROM categories ORDER BY categoryID", null, "rootNode");
+            return await Table("categories", "categoryID");
         }
 
         public static async Task<string> GetAllSubCategories()
         {
-            return await Data.Read("SELECT * FROM sub_categories ORDER BY subCategoryID", null, "rootNode");
+            return await Table("sub_categories", "subCategoryID");
         }
 
         /// <summary>Sellers that are not deleted, with their profile columns.</summary>
@@ -75,17 +78,17 @@ namespace Repository
 
         public static async Task<string> GetAllMealTypes()
         {
-            return await Data.Read("SELECT * FROM meal_types ORDER BY mealTypeID", null, "rootNode");
+            return await Table("meal_types", "mealTypeID");
         }
 
         public static async Task<string> GetAllRatings()
         {
-            return await Data.Read("SELECT * FROM ratings ORDER BY ratingID", null, "rootNode");
+            return await Table("ratings", "ratingID");
         }
 
         public static async Task<string> GetAllOrderStatus()
         {
-            return await Data.Read("SELECT * FROM order_statuses ORDER BY statusID", null, "rootNode");
+            return await Table("order_statuses", "statusID");
         }
 
         /// <summary>Buyers (roleID 4) that are not deleted.</summary>
@@ -96,32 +99,32 @@ namespace Repository
 
         public static async Task<string> GetAllContactUsStatus()
         {
-            return await Data.Read("SELECT * FROM contact_us_statuses ORDER BY contactUsStatusID", null, "rootNode");
+            return await Table("contact_us_statuses", "contactUsStatusID");
         }
 
         public static async Task<string> GetAllContactUsType()
         {
-            return await Data.Read("SELECT * FROM contact_us_types ORDER BY contactUsTypeID", null, "rootNode");
+            return await Table("contact_us_types", "contactUsTypeID");
         }
 
         public static async Task<string> GetAllCurrencies()
         {
-            return await Data.Read("SELECT * FROM currencies ORDER BY currencyID", null, "rootNode");
+            return await Table("currencies", "currencyID");
         }
 
         public static async Task<string> GetAllDistanceUnit()
         {
-            return await Data.Read("SELECT * FROM distance_units ORDER BY distanceUnitID", null, "rootNode");
+            return await Table("distance_units", "distanceUnitID");
         }
 
         public static async Task<string> GetAllNoitificationGroups()
         {
-            return await Data.Read("SELECT * FROM notification_groups ORDER BY notificationGroupID", null, "rootNode");
+            return await Table("notification_groups", "notificationGroupID");
         }
 
         public static async Task<string> GetAllNotificationType()
         {
-            return await Data.Read("SELECT * FROM notification_types ORDER BY notificationTypeID", null, "rootNode");
+            return await Table("notification_types", "notificationTypeID");
         }
     }
 }

@@ -2,6 +2,7 @@
 
 using System.Linq;
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -19,7 +20,7 @@ WHERE (@searchText::text IS NULL OR m.title ILIKE '%' || @searchText || '%') AND
 AND (@categoryID = 0 OR m.categoryID = @categoryID) AND (@subCategoryID = 0 OR m.subCategoryID = @subCategoryID)
 AND (@countryID = 0 OR p.countryID = @countryID) AND ";
 
-        private const string Newest = " ORDER BY m.mealID DESC" + Lookup.Page;
+        private const string Newest = " ORDER BY m.mealID DESC" + SqlHelper.Page;
 
         /// <summary>Meals of all sellers that match the search, newest first, paged.</summary>
         public static async Task<string> GetAllMeals(MealSearchModel objSearch)

@@ -2,6 +2,7 @@
 
 using System;
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -15,7 +16,7 @@ namespace Repository
         private const string Values = "@title, @notice, COALESCE(@noticeDate::timestamp, localtimestamp), @senderID, @receiverID, @notificationTypeID, @notificationGroupID, @isActive";
 
         private const string Search = "(@searchText::text IS NULL OR concat_ws(' ', title, notice) ILIKE '%' || @searchText || '%')";
-        private const string Newest = " ORDER BY noticeDate DESC NULLS LAST, notificationID DESC" + Lookup.Page;
+        private const string Newest = " ORDER BY noticeDate DESC NULLS LAST, notificationID DESC" + SqlHelper.Page;
 
         private const string OrderNotices = "SELECT * FROM notifications WHERE NOT isAdminNotice AND receiverID = @id AND isSeller = @isSeller AND " + Search + Newest;
 

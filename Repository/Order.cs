@@ -27,7 +27,7 @@ VALUES (@profileID, @addressTypeID, @address, @street, @area, @cityID, @countryI
         {
             return Data.Read(Orders + where + @" o.statusID <> 1 AND @buyerID IN (0, o.buyerID) AND @sellerID IN (0, o.sellerID) AND @statusID IN (0, o.statusID)
 AND o.orderDate::date BETWEEN COALESCE(@fromDate::date, '-infinity') AND COALESCE(@toDate::date, 'infinity') AND concat(o.orderNumber) ILIKE concat('%', @searchText::text, '%')
-ORDER BY o.orderDate DESC, o.orderID DESC LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize", objSearch, "rootNode");
+ORDER BY o.orderDate DESC, o.orderID DESC" + SqlHelper.Page, objSearch, "rootNode");
         }
 
         public static async Task<string> GetAllOrders(OrderSearchModel objSearch)

@@ -2,6 +2,7 @@
 
 using System;
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -11,10 +12,7 @@ namespace Repository
     /// <summary>Sellers: their administration, their own pages and the searches that find them.</summary>
     public static class Seller
     {
-        private const string Columns = @"p.profileID, p.roleID, p.titleID, p.firstName, p.lastName, p.email, p.genderID, p.maritalStatusID, p.dateOfBirth,
-p.phone, p.profilePic, p.countryID, p.cityID, p.isActive, p.isDeleted";
-
-        private const string Row = "SELECT s.*, " + Columns + " FROM sellers s JOIN profiles p ON p.profileID = s.sellerID WHERE ";
+        private const string Row = "SELECT s.*, " + Login.ProfileColumns + " FROM sellers s JOIN profiles p ON p.profileID = s.sellerID WHERE ";
 
         private const string ById = Row + "s.sellerID = @ProfileID";
 
@@ -44,8 +42,7 @@ concat(@description::text, (SELECT ' to ' || statusName FROM registration_status
         public static async Task<string> GetAllSellers(SellerSearchModel objSearch)
         {
             return await Data.Read(Row + @"NOT p.isDeleted AND @registrationStatusID IN (0, s.registrationStatusID) AND @countryID IN (0, p.countryID)
-AND concat_ws(' ', s.businessName, p.firstName, p.lastName, p.email) ILIKE concat('%', @searchText::text, '%')" + Newest
-                + " LIMIT NULLIF(@PageSize, 0) OFFSET GREATEST(@PageIndex - 1, 0) * @PageSize", objSearch, "rootNode");
+AND concat_ws(' ', s.businessName, p.firstName, p.lastName, p.email) ILIKE concat('%', @searchText::text, '%')" + Newest + SqlHelper.Page, objSearch, "rootNode");
         }
 
         /// <summary>"rootNode" and "Profile" the seller row, "address" its addresses (default first).</summary>
@@ -133,7 +130,7 @@ RETURNING profileID", new { profileID });
         /// <summary>"rootNode" the seller's profile (without password), "address" its addresses (default first).</summary>
         public static async Task<string> GetPersonalInfo(int ProfileID)
         {
-            return await Data.Read($"SELECT {Columns}, p.dateCreated FROM profiles p WHERE p.profileID = @ProfileID; {Order.Addresses}", new { ProfileID }, "rootNode", "address");
+            return await Data.Read($"SELECT {Login.ProfileColumns}, p.dateCreated FROM profiles p WHERE p.profileID = @ProfileID; {Order.Addresses}", new { ProfileID }, "rootNode", "address");
         }
 
         public static async Task<string> GetSellerWorkInfo(int ProfileID)

@@ -1,6 +1,7 @@
 #region NameSpaces
 
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -14,7 +15,7 @@ namespace Repository
         public static async Task<string> GetAllSubCategories(SubCategorySearchModel objSearch)
         {
             return await Data.Read(@"SELECT * FROM sub_categories WHERE (@searchText::text IS NULL OR subCategoryName ILIKE '%' || @searchText || '%')
-AND (@categoryID = 0 OR categoryID = @categoryID) ORDER BY subCategoryID" + Lookup.Page, objSearch, "rootNode");
+AND (@categoryID = 0 OR categoryID = @categoryID) ORDER BY subCategoryID" + SqlHelper.Page, objSearch, "rootNode");
         }
 
         /// <summary>The sub-category of that id (the parameter is the subCategoryID).</summary>

@@ -1,6 +1,7 @@
 #region NameSpaces
 
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -13,7 +14,7 @@ namespace Repository
         /// <summary>The log rows of objSearch.profileID, newest first, paged.</summary>
         public static async Task<string> GetUserTimeline(TimelineSearchModel objSearch)
         {
-            return await Data.Read("SELECT * FROM log_timeline WHERE profileID = @profileID ORDER BY dateCreated DESC, logTimelineID DESC" + Lookup.Page,
+            return await Data.Read("SELECT * FROM log_timeline WHERE profileID = @profileID ORDER BY dateCreated DESC, logTimelineID DESC" + SqlHelper.Page,
                 objSearch, "rootNode");
         }
     }

@@ -1,6 +1,7 @@
 #region NameSpaces
 
 using System.Threading.Tasks;
+using DAL.Helper;
 using Entity;
 
 #endregion NameSpaces
@@ -14,7 +15,7 @@ namespace Repository
         public static async Task<string> GetBuyerAllFavourites(FavouriteSearchModel objSearch)
         {
             return await Data.Read(@"SELECT f.*, s.businessName FROM user_favourites f JOIN sellers s USING (sellerID) WHERE f.buyerID = @buyerID
-AND (@searchText::text IS NULL OR s.businessName ILIKE '%' || @searchText || '%') ORDER BY f.favouriteID DESC" + Lookup.Page, objSearch, "rootNode");
+AND (@searchText::text IS NULL OR s.businessName ILIKE '%' || @searchText || '%') ORDER BY f.favouriteID DESC" + SqlHelper.Page, objSearch, "rootNode");
         }
 
         /// <summary>Adds the seller to the buyer's favourites; returns the favourite's id (the existing one when already there).</summary>
