@@ -25,10 +25,10 @@ namespace DAL.Helper
             return (int)SqlHelper.Scalar(connectionString, "SELECT count(*)::int" + Received, new { ProfileID });
         }
 
-        /// <summary>The profile's five newest notifications.</summary>
+        /// <summary>The profile's ten newest notifications.</summary>
         public List<Notification> GetTopNotifications(int ProfileID, string connectionString)
         {
-            return Notifications(ProfileID, connectionString, 0, 5);
+            return Notifications(ProfileID, connectionString, 0, 10);
         }
 
         public Notification GetNotificationByID(int NoticeID, string con)

@@ -149,12 +149,12 @@ namespace ServiceLink.Tests
         {
             NotificationFacade facade = new NotificationFacade();
             int profile = Db.NewUser(4).profileID;
-            List<int> ids = Enumerable.Range(1, 3).Select(day => facade.InsertNotification(
+            List<int> ids = Enumerable.Range(1, 12).Select(day => facade.InsertNotification(
                 new Entity.Notification { receiverID = profile, title = "Day " + day, noticeDate = new DateTime(2026, 3, day) }, Con).Value).ToList();
-            Assert.Equal(new[] { ids[2], ids[1] }, facade.Notifications(profile, Con, 0, 2).Select(n => n.notificationID));
-            Assert.Equal(ids[0], Assert.Single(facade.Notifications(profile, Con, 2, 2)).notificationID);
-            Assert.Equal(3, facade.NotificationsCount(profile, Con));
-            Assert.Equal(ids[2], facade.GetTopNotifications(profile, Con)[0].notificationID);
+            Assert.Equal(new[] { ids[11], ids[10] }, facade.Notifications(profile, Con, 0, 2).Select(n => n.notificationID));
+            Assert.Equal(ids[0], Assert.Single(facade.Notifications(profile, Con, 11, 2)).notificationID);
+            Assert.Equal(12, facade.NotificationsCount(profile, Con));
+            Assert.Equal(Enumerable.Reverse(ids).Take(10), facade.GetTopNotifications(profile, Con).Select(n => n.notificationID));
             Assert.True(facade.UpdateNotificationsStatus(ids[0], true, Con));
             Assert.True(facade.GetNotificationByID(ids[0], Con).isRead);
             Assert.False(facade.UpdateNotificationsStatus(-1, true, Con));
