@@ -53,7 +53,7 @@ AND concat_ws(' ', s.businessName, p.firstName, p.lastName, p.email) ILIKE conca
 
         /// <summary>
         /// Adds the seller (sellerID 0: a profile with role Seller and its sellers row) or updates it; a given address is
-        /// added, or replaces the current one, which is kept in the address history. Logs the action under AdminName.
+        /// added, or replaces the current one when it differs, which is then kept in the address history. Logs the action under AdminName.
         /// </summary>
         public static async Task<string> AddEditSeller(Entity.Seller seller, string AdminName)
         {
@@ -76,7 +76,10 @@ featuredFrom = @featuredFrom, featuredTo = @featuredTo FROM p WHERE s.sellerID =
             if (id != "0" && seller.address != null)
             {
                 seller.address.profileID = int.Parse(id);
-                await Data.Write((seller.sellerID == 0 ? "" : @"WITH c AS (DELETE FROM user_addresses WHERE addressID =
+                if (seller.sellerID == 0 || await Data.Write(@"SELECT addressID FROM (SELECT * FROM user_addresses WHERE profileID = @profileID
+ORDER BY isDefault DESC, addressID DESC LIMIT 1) c WHERE (address, street, area, cityID, countryID, postalCode)
+IS NOT DISTINCT FROM (@address, @street, @area, @cityID, @countryID, @postalCode)", seller.address) == "0")
+                    await Data.Write((seller.sellerID == 0 ? "" : @"WITH c AS (DELETE FROM user_addresses WHERE addressID =
 (SELECT addressID FROM user_addresses WHERE profileID = @profileID ORDER BY isDefault DESC, addressID DESC LIMIT 1) RETURNING *)
 INSERT INTO profile_addresses (profileID, address, street, area, cityID, countryID, postalCode)
 SELECT profileID, address, street, area, cityID, countryID, postalCode FROM c;") + Order.AddAddress, seller.address);

@@ -268,6 +268,10 @@ namespace ServiceLink.Tests
             Assert.Equal("2 New Road", read.address.address);
             Assert.Equal(form.businessName, (await Seller.GetSellerByIDForReg(id)).businessName);
             Assert.Equal("1 Old Road", Assert.Single(await Seller.GetSellerAddressHistory(id)).address);
+            read.businessDescription = "Soups";
+            await Seller.AddEditSeller(read, "Admin Ada");
+            Assert.Single(await Seller.GetSellerAddressHistory(id));
+            Assert.Equal(read.address.addressID, (await Seller.GetSellerByID(id)).address.addressID);
 
             await Seller.ChangeRegistrationStatus(id, admin, 2, id);
             Assert.Equal(2, Assert.Single(await Seller.GetSellerRegistrationHistory(id)).registrationStatusID);
