@@ -51,6 +51,9 @@ AND concat_ws(' ', s.businessName, p.firstName, p.lastName, p.email) ILIKE conca
             return await Data.Read($"{ById}; {ById}; {Order.Addresses}", new { ProfileID }, "rootNode", "Profile", "address");
         }
 
+        /// <summary>The id of the address that a seller's address form shows: the default one, else the newest.</summary>
+        private const string CurrentAddress = "SELECT addressID FROM user_addresses WHERE profileID = @profileID ORDER BY isDefault DESC, addressID DESC LIMIT 1";
+
         /// <summary>
         /// Adds the seller (sellerID 0: a profile with role Seller and its sellers row) or updates it; a given address is
         /// added, or replaces the current one when it differs, which is then kept in the address history. Logs the action under AdminName.
@@ -76,11 +79,9 @@ featuredFrom = @featuredFrom, featuredTo = @featuredTo FROM p WHERE s.sellerID =
             if (id != "0" && seller.address != null)
             {
                 seller.address.profileID = int.Parse(id);
-                if (seller.sellerID == 0 || await Data.Write(@"SELECT addressID FROM (SELECT * FROM user_addresses WHERE profileID = @profileID
-ORDER BY isDefault DESC, addressID DESC LIMIT 1) c WHERE (address, street, area, cityID, countryID, postalCode)
-IS NOT DISTINCT FROM (@address, @street, @area, @cityID, @countryID, @postalCode)", seller.address) == "0")
-                    await Data.Write((seller.sellerID == 0 ? "" : @"WITH c AS (DELETE FROM user_addresses WHERE addressID =
-(SELECT addressID FROM user_addresses WHERE profileID = @profileID ORDER BY isDefault DESC, addressID DESC LIMIT 1) RETURNING *)
+                if (seller.sellerID == 0 || await Data.Write($@"SELECT addressID FROM user_addresses WHERE addressID = ({CurrentAddress})
+AND (address, street, area, cityID, countryID, postalCode) IS NOT DISTINCT FROM (@address, @street, @area, @cityID, @countryID, @postalCode)", seller.address) == "0")
+                    await Data.Write((seller.sellerID == 0 ? "" : $@"WITH c AS (DELETE FROM user_addresses WHERE addressID = ({CurrentAddress}) RETURNING *)
 INSERT INTO profile_addresses (profileID, address, street, area, cityID, countryID, postalCode)
 SELECT profileID, address, street, area, cityID, countryID, postalCode FROM c;") + Order.AddAddress, seller.address);
             }
