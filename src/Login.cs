@@ -99,14 +99,15 @@ namespace ServiceLink
             // JObject.Parse requires the repository text to be a JSON object. An array, malformed
             // text or null input throws here instead of returning the empty Profile.
             JObject result = JObject.Parse(await Repository.Login.GetUserByEmail(email));
-            if (result != null)
+            if (result.Count > 0)
             {
                 // The "Profile" token must exist and hold an array. If it is missing, SelectToken
                 // returns null and ToString throws.
                 Profiles = JsonHelper.ToClass<List<Profile>>(result.SelectToken("Profile").ToString());
                 // Only the first profile is returned when several share the e-mail. An empty array
-                // throws ArgumentOutOfRangeException.
-                Profile = Profiles[0];
+                // leaves the empty Profile.
+                if (Profiles.Count > 0)
+                    Profile = Profiles[0];
             }
             return Profile;
         }

@@ -58,9 +58,9 @@ namespace ServiceLink
                 if (result.SelectToken("rootNode") != null)
                 {
                     ListMeal = JsonHelper.ToClass<List<Entity.Meal>>(result.SelectToken("rootNode").ToString());
-                    // Only the first row is used. An empty "rootNode" array throws
-                    // ArgumentOutOfRangeException.
-                    MealItem = ListMeal[0];
+                    // Only the first row is used. An empty "rootNode" array keeps the blank Meal.
+                    if (ListMeal.Count > 0)
+                        MealItem = ListMeal[0];
                 }
 
                 // Each child list is optional. When its property is absent, the property on

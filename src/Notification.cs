@@ -42,7 +42,7 @@ namespace ServiceLink
             Entity.Notification item = new Entity.Notification();
             List<Entity.Notification> ListNote = new List<Entity.Notification>();
             JObject result = JObject.Parse(await Repository.Notification.GetAdminNoticeByID(id));
-            if (result != null)
+            if (result.Count > 0)
             {
                 ListNote = JsonHelper.ToClass<List<Entity.Notification>>(result.SelectToken("rootNode").ToString());
                 if (ListNote.Count() > 0)
@@ -116,7 +116,7 @@ namespace ServiceLink
         {
             List<Entity.Notification> ListNote = new List<Entity.Notification>();
             JObject result = JObject.Parse(await Repository.Notification.GetSellerTopNotice(id));
-            if (result != null)
+            if (result.Count > 0)
             {
                 ListNote = JsonHelper.ToClass<List<Entity.Notification>>(result.SelectToken("rootNode").ToString());
                 ListNote.ForEach(r => r.noticeDateTicks = Convert.ToDateTime(r.noticeDate).Ticks);

@@ -45,15 +45,15 @@ namespace ServiceLink
             List<OrderItem> ListOrderItem = new List<OrderItem>();
             List<OrderStatus> ListStatus = new List<OrderStatus>();
             JObject result = JObject.Parse(await Repository.Order.GetOrderDetail(OrderID));
-            if (result != null)
+            if (result.Count > 0)
             {
                 ListOrder = JsonHelper.ToClass<List<Entity.Order>>(result.SelectToken("rootNode").ToString());
                 ListOrder.ForEach(r => r.orderDateTicks = Convert.ToDateTime(r.orderDate).Ticks);
                 ListOrder.ForEach(r => r.deliveryDateTicks = Convert.ToDateTime(r.deliveryDate).Ticks);
 
-                // "rootNode" is expected to hold at least one order. Only the first is used, and
-                // an empty array makes this index throw.
-                Order = ListOrder[0];
+                // Only the first order in "rootNode" is used; an empty array keeps the new Entity.Order.
+                if (ListOrder.Count() > 0)
+                    Order = ListOrder[0];
 
                 // "status" and "items" are optional sections. When one is absent or empty, the
                 // matching property keeps whatever the new Entity.Order started with.
@@ -95,7 +95,7 @@ namespace ServiceLink
         {
             List<Entity.Order> ListOrder = new List<Entity.Order>();
             JObject result = JObject.Parse(await Repository.Order.GetBuyerIncompleteOrder(sellerID, buyerID, orderDate));
-            if (result != null)
+            if (result.Count > 0)
             {
                 ListOrder = JsonHelper.ToClass<List<Entity.Order>>(result.SelectToken("rootNode").ToString());
                 ListOrder.ForEach(r => r.orderDateTicks = Convert.ToDateTime(r.orderDate).Ticks);
@@ -255,7 +255,7 @@ namespace ServiceLink
         {
             List<Entity.UserAddress> ListAdd = new List<Entity.UserAddress>();
             JObject result = JObject.Parse(await Repository.Order.GetBuyerAddress(buyerID));
-            if (result != null)
+            if (result.Count > 0)
             {
                 ListAdd = JsonHelper.ToClass<List<Entity.UserAddress>>(result.SelectToken("rootNode").ToString());
             }

@@ -46,14 +46,12 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            // JObject.Parse either returns an object or throws, so this check is always true; an
-            // empty result still reaches the indexing below.
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListSeller = JsonHelper.ToClass<List<Entity.Seller>>(joResponse.SelectToken("rootNode").ToString(), null);
-                // Only the first row is used; if "rootNode" is missing or empty this throws rather
-                // than returning the blank seller.
-                sellerProfile = ListSeller[0];
+                // Only the first row is used; an empty "rootNode" keeps the blank seller.
+                if (ListSeller.Count() > 0)
+                    sellerProfile = ListSeller[0];
 
                 // Profile and address tables are optional, and each is attached only when it holds
                 // at least one row.
@@ -89,10 +87,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListSeller = JsonHelper.ToClass<List<Entity.Seller>>(joResponse.SelectToken("rootNode").ToString(), null);
-                sellerProfile = ListSeller[0];
+                if (ListSeller.Count() > 0)
+                    sellerProfile = ListSeller[0];
 
                 if (joResponse.SelectToken("Profile") != null)
                 {
@@ -194,10 +193,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfile = JsonHelper.ToClass<List<Profile>>(joResponse.SelectToken("rootNode").ToString(), null);
-                sellerProfile = ListProfile[0];
+                if (ListProfile.Count() > 0)
+                    sellerProfile = ListProfile[0];
 
                 if (joResponse.SelectToken("address") != null)
                 {
@@ -218,10 +218,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListSeller = JsonHelper.ToClass<List<Entity.Seller>>(joResponse.SelectToken("rootNode").ToString(), null);
-                sellerProfile = ListSeller[0];
+                if (ListSeller.Count() > 0)
+                    sellerProfile = ListSeller[0];
             }
             return sellerProfile;
         }
@@ -235,10 +236,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListSeller = JsonHelper.ToClass<List<Entity.Seller>>(joResponse.SelectToken("rootNode").ToString(), null);
-                sellerProfile = ListSeller[0];
+                if (ListSeller.Count() > 0)
+                    sellerProfile = ListSeller[0];
             }
             return sellerProfile;
         }
@@ -256,10 +258,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfile = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
-                sellerProfile = ListProfile[0];
+                if (ListProfile.Count() > 0)
+                    sellerProfile = ListProfile[0];
 
                 // An empty or missing table leaves the collection as whatever the deserialised
                 // seller row already held.
@@ -297,7 +300,7 @@ namespace ServiceLink
             string strResult = await Repository.Seller.GetSellerDashboardMeals(ProfileID);
 
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListMeals = JsonHelper.ToClass<List<Entity.Meal>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -310,7 +313,7 @@ namespace ServiceLink
             string strResult = await Repository.Seller.GetSellerDashboardDeals(ProfileID);
 
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListMeals = JsonHelper.ToClass<List<Entity.Deal>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -323,8 +326,8 @@ namespace ServiceLink
         }
 
         /// <summary>
-        /// The list readers below share one shape: parse, then deserialize "rootNode"; a response
-        /// without "rootNode" throws on ToString.
+        /// The list readers below share one shape: parse, then deserialize "rootNode"; an empty
+        /// response gives an empty list, and one with other tables but no "rootNode" throws on ToString.
         /// </summary>
         public static async Task<List<SellerMeals>> GetFeaturedSellers(DateTime currDate, int countryID)
         {
@@ -333,7 +336,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -347,7 +350,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -361,7 +364,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -375,7 +378,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -390,7 +393,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }
@@ -405,7 +408,7 @@ namespace ServiceLink
 
             JObject joResponse = JObject.Parse(strResult);
 
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListProfiles = JsonHelper.ToClass<List<SellerMeals>>(joResponse.SelectToken("rootNode").ToString(), null);
             }

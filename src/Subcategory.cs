@@ -38,10 +38,11 @@ namespace ServiceLink
 
             /*When result set has mutiple JSON tables, it must be parsed in a different way*/
             JObject joResponse = JObject.Parse(strResult);
-            if (joResponse != null)
+            if (joResponse.Count > 0)
             {
                 ListCategories = JsonHelper.ToClass<List<Entity.SubCategory>>(joResponse.SelectToken("rootNode").ToString(), null);
-                categoryItem = ListCategories[0];
+                if (ListCategories.Count > 0)
+                    categoryItem = ListCategories[0];
             }
             
             return categoryItem;

@@ -58,6 +58,7 @@ namespace ServiceLink.Tests
             Assert.Equal(0, (await Login.LoginClient(Credentials(buyer, null), false, true, "g-app")).profileID);
             Assert.Equal(0, (await Login.LoginClient(Credentials(Db.NewUser(1, "pw"), "pw"), false, false, null)).profileID);
             Assert.Equal(0, await Login.CheckEmailExist(Db.Unique("nobody") + "@test.example"));
+            Assert.Equal(0, (await Login.GetUserByEMail(Db.Unique("nobody") + "@test.example")).profileID);
         }
 
         [Fact]
@@ -124,6 +125,7 @@ namespace ServiceLink.Tests
             Assert.True((await Meal.GetMealByID(meal.mealID)).isSpeciality);
             await Meal.DeleteMeal(meal);
             Assert.Empty(await Meal.GetAllSellerMeals(new MealSearchModel { sellerID = seller }));
+            Assert.Equal(0, (await Meal.GetMealByID(meal.mealID)).mealID);
         }
 
         [Fact]
@@ -229,6 +231,7 @@ namespace ServiceLink.Tests
             Assert.Null((await Order.GetOrderDetail(id)).Items);
             Assert.Equal("0", await Order.DeleteMeal(stranger, id));
             Assert.Equal(id.ToString(), await Order.DeleteMeal(buyer, id));
+            Assert.Equal(0, (await Order.GetOrderDetail(id)).orderID);
             Assert.Empty(await Order.GetBuyerIncompleteOrder(seller, buyer, day));
         }
 
@@ -267,6 +270,8 @@ namespace ServiceLink.Tests
             Assert.Equal(form.email, read.profile.email);
             Assert.Equal("2 New Road", read.address.address);
             Assert.Equal(form.businessName, (await Seller.GetSellerByIDForReg(id)).businessName);
+            Assert.Equal(0, (await Seller.GetSellerByID(admin)).sellerID);
+            Assert.Equal(0, (await Seller.GetSellerByIDForReg(admin)).sellerID);
             Assert.Equal("1 Old Road", Assert.Single(await Seller.GetSellerAddressHistory(id)).address);
             read.businessDescription = "Soups";
             await Seller.AddEditSeller(read, "Admin Ada");
@@ -335,6 +340,11 @@ namespace ServiceLink.Tests
             Assert.Equal("Pie for two", Assert.Single(details.deals).title);
             Assert.Equal(meal, Assert.Single(await Seller.GetSellerDashboardMeals(seller)).mealID);
             Assert.Single(await Seller.GetSellerDashboardDeals(seller));
+            int buyer = Db.NewUser(4).profileID;
+            Assert.Equal(0, (await Seller.GetSellerPersonalInfo(-1)).profileID);
+            Assert.Equal(0, (await Seller.GetSellerWorkInfo(buyer)).sellerID);
+            Assert.Equal(0, (await Seller.GetSellerAccInfo(buyer)).sellerID);
+            Assert.Equal(0, (await Seller.GetSellerDetails(buyer)).sellerID);
         }
 
         [Fact]
@@ -378,6 +388,7 @@ namespace ServiceLink.Tests
             await SubCategory.MarkSubCategoryActive(sub);
             Assert.False((await SubCategory.GetSubCategoryByID(sub.subCategoryID)).isActive);
             await SubCategory.DeleteSubCategory(sub);
+            Assert.Equal(0, (await SubCategory.GetSubCategoryByID(sub.subCategoryID)).subCategoryID);
             Assert.Empty(await SubCategory.GetAllSubCategories(new SubCategorySearchModel { searchText = sub.subCategoryName }));
         }
 
