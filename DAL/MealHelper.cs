@@ -11,10 +11,10 @@ namespace DAL.Helper
     /// <summary>Sellers' meals and their galleries, and the meals on the front end.</summary>
     public class MealHelper
     {
-        /// <summary>The meals of the seller whose id MealID is, newest first.</summary>
-        public List<Meal> ListMealBySellerID(int MealID, string con)
+        /// <summary>The meals of the seller SellerID, newest first.</summary>
+        public List<Meal> ListMealBySellerID(int SellerID, string con)
         {
-            return SqlHelper.Query<Meal>(con, "SELECT * FROM meals WHERE sellerID = @MealID ORDER BY dateCreated DESC, mealID DESC", new { MealID });
+            return SqlHelper.Query<Meal>(con, "SELECT * FROM meals WHERE sellerID = @SellerID ORDER BY dateCreated DESC, mealID DESC", new { SellerID });
         }
 
         /// <summary>Inserts the meal and returns its new id.</summary>

@@ -110,11 +110,11 @@ SELECT a.* FROM order_item_add_ons a JOIN order_items i USING (orderItemID) JOIN
 WHERE orderItemID = @id RETURNING orderItemID", new { id, price = SqlHelper.Number(price), totalPrice = SqlHelper.Number(totalPrice), quantity });
         }
 
-        /// <summary>Deletes the order item whose id is orderID when its order belongs to the buyer profileID.</summary>
-        public static async Task<string> DeleteOrderItem(int profileID, int orderID)
+        /// <summary>Deletes the order item orderItemID when its order belongs to the buyer profileID.</summary>
+        public static async Task<string> DeleteOrderItem(int profileID, int orderItemID)
         {
-            return await Data.Write(@"DELETE FROM order_items i USING orders o WHERE i.orderItemID = @orderID AND o.orderID = i.orderID AND o.buyerID = @profileID
-RETURNING i.orderItemID", new { profileID, orderID });
+            return await Data.Write(@"DELETE FROM order_items i USING orders o WHERE i.orderItemID = @orderItemID AND o.orderID = i.orderID AND o.buyerID = @profileID
+RETURNING i.orderItemID", new { profileID, orderItemID });
         }
 
         /// <summary>Deletes the order when it belongs to the buyer profileID.</summary>

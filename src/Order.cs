@@ -182,12 +182,9 @@ namespace ServiceLink
             return await Repository.Order.DeleteOrder(profileID, orderID);
         }
 
-        /// <summary>
-        /// The second argument is passed to DeleteOrderItem as given, though its name is orderID.
-        /// </summary>
-        public static async Task<string> DeleteOrderItem(int profileID, int orderID)
+        public static async Task<string> DeleteOrderItem(int profileID, int orderItemID)
         {
-            return await Repository.Order.DeleteOrderItem(profileID, orderID);
+            return await Repository.Order.DeleteOrderItem(profileID, orderItemID);
         }
 
         /// <summary>

@@ -27,13 +27,11 @@ namespace ServiceLink.Facade
         /// <summary>
         /// Returns list of Meals for specified id from database
         /// </summary>
-        /// <param name="MealID">ID of Meal</param>
+        /// <param name="SellerID">ID of Seller</param>
         /// <returns></returns>
-        public List<Entity.Meal> ListMealBySellerID(int MealID, string con)
+        public List<Entity.Meal> ListMealBySellerID(int SellerID, string con)
         {
-            // The argument is named MealID but is passed to the helper's ListMealBySellerID. Go by
-            // the helper's parameter when deciding what value to supply.
-            return mealHelper.ListMealBySellerID(MealID, con);
+            return mealHelper.ListMealBySellerID(SellerID, con);
         }
 
         /// <summary>
