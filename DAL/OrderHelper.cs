@@ -117,12 +117,12 @@ namespace DAL.Helper
                 UPDATE orders SET statusID = @StatusID WHERE orderID = @OrderID", new { OrderID, StatusID }) > 0;
         }
 
-        /// <summary>Changes history row OrderStausID and its order's status; true when the row exists.</summary>
-        public bool UpdateOrderStatus(int OrderStausID, int StatusID, int ModifiedBy, string connectionString)
+        /// <summary>Changes history row OrderStatusID and its order's status; true when the row exists.</summary>
+        public bool UpdateOrderStatus(int OrderStatusID, int StatusID, int ModifiedBy, string connectionString)
         {
             return SqlHelper.Execute(connectionString, @"WITH h AS (UPDATE order_status_history SET statusID = @StatusID, modifiedBy = @ModifiedBy
-                WHERE orderStatusID = @OrderStausID RETURNING orderID) UPDATE orders o SET statusID = @StatusID FROM h WHERE o.orderID = h.orderID",
-                new { OrderStausID, StatusID, ModifiedBy }) > 0;
+                WHERE orderStatusID = @OrderStatusID RETURNING orderID) UPDATE orders o SET statusID = @StatusID FROM h WHERE o.orderID = h.orderID",
+                new { OrderStatusID, StatusID, ModifiedBy }) > 0;
         }
 
         /// <summary>Sets the order's status and adds a history row; true when the order exists.</summary>

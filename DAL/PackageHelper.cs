@@ -56,16 +56,16 @@ namespace DAL.Helper
         }
 
         /// <summary>The package's details by week, day and id.</summary>
-        public List<PackageDetail> LisPackageDetailByPackageID(int PackgeID, string con)
+        public List<PackageDetail> ListPackageDetailByPackageID(int PackageID, string con)
         {
-            return LisPackageDetailByPackageID(PackgeID, 0, con);
+            return ListPackageDetailByPackageID(PackageID, 0, con);
         }
 
         /// <summary>The package's details of that week (0 = all weeks) by day and id.</summary>
-        public List<PackageDetail> LisPackageDetailByPackageID(int PackgeID, int week, string con)
+        public List<PackageDetail> ListPackageDetailByPackageID(int PackageID, int week, string con)
         {
-            return SqlHelper.Query<PackageDetail>(con, @"SELECT * FROM package_details WHERE packageID = @PackgeID AND (@week = 0 OR week = @week)
-                ORDER BY week, day, packageDetailID", new { PackgeID, week });
+            return SqlHelper.Query<PackageDetail>(con, @"SELECT * FROM package_details WHERE packageID = @PackageID AND (@week = 0 OR week = @week)
+                ORDER BY week, day, packageDetailID", new { PackageID, week });
         }
 
         /// <summary>All the seller's packages, newest first.</summary>

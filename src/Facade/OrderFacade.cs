@@ -220,15 +220,15 @@ namespace ServiceLink.Facade
         /// <summary>
         /// Updates status details of specific order
         /// </summary>
-        /// <param name="OrderStausID">OrderStausID</param>
+        /// <param name="OrderStatusID">OrderStatusID</param>
         /// <param name="StatusID">Status ID</param>
         /// <param name="ModifiedBy">ID who is logged In and updating data</param>
         /// <param name="connectionString"></param>
-        public bool UpdateOrderStatus(int OrderStausID, int StatusID, int ModifiedBy, string connectionString)
+        public bool UpdateOrderStatus(int OrderStatusID, int StatusID, int ModifiedBy, string connectionString)
         {
            // This selects the record by order-status ID, not by order ID. Use
            // UpdateOrderStatusByOrderID when you only have the order.
-           return OrderHelper.UpdateOrderStatus(OrderStausID, StatusID, ModifiedBy, connectionString);
+           return OrderHelper.UpdateOrderStatus(OrderStatusID, StatusID, ModifiedBy, connectionString);
         }
 
         /// <summary>

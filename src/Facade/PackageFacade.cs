@@ -111,29 +111,27 @@ namespace ServiceLink.Facade
         /// <summary>
         /// Returns list of package details against provided parameters
         /// </summary>
-        /// <param name="PackgeID"></param>
+        /// <param name="PackageID"></param>
         /// <param name="con"></param>
         /// <returns></returns>
-        public List<PackageDetail> ListPackageDetailByPackageID(int PackgeID, string con)
+        public List<PackageDetail> ListPackageDetailByPackageID(int PackageID, string con)
         {
-            // The public name is ListPackageDetailByPackageID, but the helper method it calls is
-            // LisPackageDetailByPackageID. Renaming either side means updating this call.
-            return PackageHelper.LisPackageDetailByPackageID(PackgeID, con);
+            return PackageHelper.ListPackageDetailByPackageID(PackageID, con);
         }
 
         /// <summary>
         /// Returns list of package details against provided parameters
         /// </summary>
-        /// <param name="PackgeID"></param>
+        /// <param name="PackageID"></param>
         /// <param name="week"></param>
         /// <param name="con"></param>
         /// <returns></returns>
-        public List<PackageDetail> ListPackageDetailByPackageID(int PackgeID, int week, string con)
+        public List<PackageDetail> ListPackageDetailByPackageID(int PackageID, int week, string con)
         {
             // This overload adds the week filter and calls the same helper method name as the
             // overload without it. Overload resolution picks the helper version by the int week
             // argument.
-            return PackageHelper.LisPackageDetailByPackageID(PackgeID, week, con);
+            return PackageHelper.ListPackageDetailByPackageID(PackageID, week, con);
         }
 
         /// <summary>
