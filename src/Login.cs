@@ -21,12 +21,10 @@ namespace ServiceLink
         /// <returns></returns>
         public static async Task<SessionObject> LoginMethod(LoginRequestModel loginRequest)
         {
-            SessionObject userObject = new SessionObject();
             // The repository returns the session as JSON text, and JsonHelper maps it onto
-            // SessionObject. The instance created above is always replaced by this result.
+            // SessionObject.
             string result = await Repository.Login.LoginMethod(loginRequest);
-            userObject = JsonHelper.ToClass<SessionObject>(result);
-            return userObject;
+            return JsonHelper.ToClass<SessionObject>(result);
         }
 
 
@@ -39,8 +37,7 @@ namespace ServiceLink
         {
             // The integer comes straight from the repository and is not interpreted here. Callers
             // must know what each value means.
-            int result = await Repository.Login.ChangePassword(changePasswordRequest);
-            return result;
+            return await Repository.Login.ChangePassword(changePasswordRequest);
         }
 
 
@@ -53,8 +50,7 @@ namespace ServiceLink
         public static async Task<int> RecoverPassword(int UserID, string Password)
         {
             // UserID and Password are forwarded as given; nothing is checked in this layer.
-            int result = await Repository.Login.RecoverPassword(UserID, Password);
-            return result;
+            return await Repository.Login.RecoverPassword(UserID, Password);
         }
 
 
@@ -65,12 +61,10 @@ namespace ServiceLink
         /// <returns></returns>
         public static async Task<ClientObject> LoginClient(LoginRequestModel loginRequest, bool isGoogle, bool isFacebook, string AppID)
         {
-            ClientObject userObject = new ClientObject();
             // The JSON result is mapped onto ClientObject, not SessionObject, so client sessions
             // carry a different shape from staff sessions.
             string result = await Repository.Login.LoginClient(loginRequest, isGoogle, isFacebook, AppID);
-            userObject = JsonHelper.ToClass<ClientObject>(result);
-            return userObject;
+            return JsonHelper.ToClass<ClientObject>(result);
         }
 
 
@@ -83,8 +77,7 @@ namespace ServiceLink
         {
             // The integer is passed through unchanged, so callers compare it against the
             // repository's own values.
-            int result = await Repository.Login.CheckEmailExist(EmailID);
-            return result;
+            return await Repository.Login.CheckEmailExist(EmailID);
         }
 
         /// <summary>

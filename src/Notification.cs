@@ -51,7 +51,7 @@ namespace ServiceLink
                     // Ticks are set only for a real date. For a null or MinValue date,
                     // noticeDateTicks keeps the value it had after deserialization.
                     if(item.noticeDate != null)
-                        if (item.noticeDate != (DateTime?)DateTime.MinValue)
+                        if (item.noticeDate != DateTime.MinValue)
                             item.noticeDateTicks = Convert.ToDateTime(item.noticeDate).Ticks;
                 }
             }

@@ -140,9 +140,7 @@ namespace ServiceLink
                         // grouped under orders. Because the references are shared, the orders see
                         // the add-ons too.
                         ord.addOns = new List<AddOnsOptions>();
-                        List<AddOnsOptions> validItems = new List<AddOnsOptions>();
-
-                        validItems = ListAddOns.Where(i => i.orderItemID == ord.orderItemID).ToList();
+                        List<AddOnsOptions> validItems = ListAddOns.Where(i => i.orderItemID == ord.orderItemID).ToList();
                         foreach (AddOnsOptions item in validItems)
                         {
                             ord.addOns.Add(item);
@@ -161,9 +159,7 @@ namespace ServiceLink
                     // empty list rather than its deserialized value. Items whose orderID matches
                     // no order are dropped.
                     ord.Items = new List<OrderItem>();
-                    List<OrderItem> validItems = new List<OrderItem>();
-
-                    validItems = ListOrderItem.Where(i => i.orderID == ord.orderID).ToList();
+                    List<OrderItem> validItems = ListOrderItem.Where(i => i.orderID == ord.orderID).ToList();
                     foreach (OrderItem item in validItems)
                     {
                         ord.Items.Add(item);

@@ -57,16 +57,14 @@ namespace ServiceLink
                 // at least one row.
                 if (joResponse.SelectToken("Profile") != null)
                 {
-                    List<Entity.Client> ListProfile = new List<Entity.Client>();
-                    ListProfile = JsonHelper.ToClass<List<Entity.Client>>(joResponse.SelectToken("Profile").ToString(), null);
+                    List<Entity.Client> ListProfile = JsonHelper.ToClass<List<Entity.Client>>(joResponse.SelectToken("Profile").ToString(), null);
                     if (ListProfile.Count() > 0)
                         sellerProfile.profile = ListProfile[0];
                 }
 
                 if (joResponse.SelectToken("address") != null)
                 {
-                    List<Entity.UserAddress> ListAddress = new List<Entity.UserAddress>();
-                    ListAddress = JsonHelper.ToClass<List<Entity.UserAddress>>(joResponse.SelectToken("address").ToString(), null);
+                    List<Entity.UserAddress> ListAddress = JsonHelper.ToClass<List<Entity.UserAddress>>(joResponse.SelectToken("address").ToString(), null);
                     if (ListAddress.Count() > 0)
                         sellerProfile.address = ListAddress[0];
                 }
@@ -106,8 +104,7 @@ namespace ServiceLink
                 // object won.
                 if (joResponse.SelectToken("address") != null)
                 {
-                    List<Entity.UserAddress> ListAddress = new List<Entity.UserAddress>();
-                    ListAddress = JsonHelper.ToClass<List<Entity.UserAddress>>(joResponse.SelectToken("address").ToString(), null);
+                    List<Entity.UserAddress> ListAddress = JsonHelper.ToClass<List<Entity.UserAddress>>(joResponse.SelectToken("address").ToString(), null);
                     if (ListAddress.Count() > 0)
                         sellerProfile.address = ListAddress[0];
                 }
