@@ -27,7 +27,7 @@ namespace ServiceLink
         }
 
         /// <summary>
-        /// Returns the first "rootNode" row; indexing throws when the repository returns no rows.
+        /// Returns the first "rootNode" row; with no rows the blank SubCategory comes back.
         /// </summary>
         public static async Task<Entity.SubCategory> GetSubCategoryByID(int CategoryID)
         {
