@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ServiceLink.Tests
 {
-    /// <summary>Jobs 1-15: the async calls of ServiceLink over Repository.</summary>
+    /// <summary>The async calls of ServiceLink over Repository.</summary>
     public class AsyncJobTests
     {
         private static LoginRequestModel Credentials(User user, string password) => new LoginRequestModel { email = user.email, password = password };

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ServiceLink.Tests
 {
-    /// <summary>Jobs 16-30: the synchronous facades over DAL.Helper.</summary>
+    /// <summary>The synchronous facades over DAL.Helper.</summary>
     public class FacadeJobTests
     {
         private static readonly string Con = Db.Con;
